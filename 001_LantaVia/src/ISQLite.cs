@@ -1,0 +1,15 @@
+using Microsoft.WindowsAzure.MobileServices;
+using SQLite.Net;
+
+namespace LantaVia
+{
+    /// <summary>
+    /// Platform hook that supplies the SQLite connection and device information strings.
+    /// </summary>
+    public interface ISQLite
+    {
+        SQLiteConnection GetConnection();
+
+        string[] GetDeviceInfo();
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.WindowsAzure.MobileServices;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using LantaVia.Models;
+
+namespace LantaVia.Views
+{
+}
