@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Xamarin.Forms;
-using LantaVia.ViewModels;
 using LantaVia.Models;
 using Microsoft.WindowsAzure.MobileServices;
 using LantaVia.Data;
@@ -446,9 +445,8 @@ namespace LantaVia
             }
             catch (Exception ex)
             {
-                // The alert is raised on a new ContentPage that is never shown, not on this page.
-                var page = new ContentPage();
-                page.DisplayAlert("Error", "Unable to load twitter.", "OK");
+                // The alert is raised on this page; the spinner stays in place.
+                DisplayAlert("Error", "Unable to load twitter.", "OK");
 
             }
             // Sits after the catch, so it resets on both success and failure; the early return

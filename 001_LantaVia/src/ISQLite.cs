@@ -1,5 +1,5 @@
 using Microsoft.WindowsAzure.MobileServices;
-using SQLite.Net;
+using SQLite;
 
 namespace LantaVia
 {

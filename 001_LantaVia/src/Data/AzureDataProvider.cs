@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
+using LantaVia.Helper;
 using LantaVia.Models;
 
 
@@ -116,7 +117,7 @@ namespace LantaVia.Data
 					var httpClient = new System.Net.Http.HttpClient();
 					// Escaping keeps characters such as & or spaces in the registration number
 					// from changing the query.
-					var response = httpClient.GetStringAsync(string.Format(@"https://registration.example/api/userauthentication?RegistrationNumber={0}", Uri.EscapeDataString(userCode)));
+					var response = httpClient.GetStringAsync(string.Format(Common.RegistrationUrl, Uri.EscapeDataString(userCode)));
 					// Result blocks until the download ends, and a failed request surfaces as an
 					// AggregateException, which is caught below.
 					var items = Newtonsoft.Json.JsonConvert.DeserializeObject<User>(response.Result);

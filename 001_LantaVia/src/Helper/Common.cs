@@ -5,8 +5,12 @@ namespace LantaVia.Helper
 {
     public static class Common
     {
-        internal static string ApiUrl = "https://data.conference-app.example/sessiondetails.txt";
-        public static string AzureAPI = "https://conference-mobile.example/";
+        // LANTAVIA_SERVER, when set, stands for every outside address below.
+        static string Server = Environment.GetEnvironmentVariable("LANTAVIA_SERVER");
+        internal static string ApiUrl = (Server ?? "https://data.conference-app.example/") + "sessiondetails.txt";
+        public static string AzureAPI = Server ?? "https://conference-mobile.example/";
+        internal static string RegistrationUrl = (Server ?? "https://registration.example/") + "api/userauthentication?RegistrationNumber={0}";
+        internal static string NetworkProbeUrl = Server ?? "http://google.com";
         public static string AzureKey = "YOUR_AZURE_MOBILE_SERVICE_KEY";
 
         /// <summary>
@@ -18,7 +22,7 @@ namespace LantaVia.Helper
             try
             {
                 var httpClient = new HttpClient();
-                string response = httpClient.GetStringAsync("http://google.com").Result.ToString();
+                string response = httpClient.GetStringAsync(NetworkProbeUrl).Result.ToString();
                 return true;
             }
             catch (Exception ex)

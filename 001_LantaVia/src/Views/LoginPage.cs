@@ -147,7 +147,7 @@ namespace LantaVia.Views
 		/// </summary>
 		async void TakeFeedback(Session objSession)
 		{
-			Boolean isfirsttime = (Boolean)App.AzureProvider.isUserAuthenticated();
+			int isfirsttime = App.AzureProvider.isUserAuthenticated();
 			await   Navigation.PushAsync(new FeedbackPage(objSession,isfirsttime));
 		}
 		void ButtonScanValidate_Clicked(object sender, EventArgs e)

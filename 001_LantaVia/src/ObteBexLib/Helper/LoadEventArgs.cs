@@ -1,0 +1,11 @@
+using System;
+
+namespace ObteBexLib.Helper
+{
+	/// <summary>
+	/// Argument of a LoadEventHandler.
+	/// </summary>
+	public class LoadEventArgs : EventArgs
+	{
+	}
+}
