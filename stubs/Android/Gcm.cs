@@ -4,7 +4,6 @@
 // records the registration it is given.
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -24,11 +23,12 @@ namespace Gcm.Client
         }
 
         /// <summary>
-        /// Finds the receiver the app declares and gives its service a new registration id.
+        /// Finds the receiver the app of the context declares and gives its service a new
+        /// registration id.
         /// </summary>
         public static void Register(Context context, params string[] senderIds)
         {
-            Type receiver = Assembly.GetEntryAssembly().GetTypes().First(type => type.BaseType != null
+            Type receiver = context.GetType().Assembly.GetTypes().First(type => type.BaseType != null
                 && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(GcmBroadcastReceiverBase<>));
             service = (GcmServiceBase)Activator.CreateInstance(receiver.BaseType.GetGenericArguments()[0]);
             string registrationId = "gcm-" + Guid.NewGuid().ToString("N");

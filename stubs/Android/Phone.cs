@@ -36,16 +36,17 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Makes this thread the main thread and starts the app's launcher activity on it.
+        /// Makes this thread the main thread and starts the launcher activity of the app's
+        /// assembly on it.
         /// </summary>
-        public string Start()
+        public string Start(Assembly app)
         {
             Current = this;
             mainThread = Thread.CurrentThread;
             SetSynchronizationContext(this);
             // Android gives every app its personal folder.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
-            StartActivity(Assembly.GetEntryAssembly().GetTypes().First(type => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true));
+            StartActivity(app.GetTypes().First(type => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true));
             Settle();
             return Screen();
         }

@@ -9,7 +9,7 @@ namespace Android.App
         static void Main()
         {
             var phone = new Phone();
-            Console.Write(phone.Start());
+            Console.Write(phone.Start(typeof(Program).Assembly));
             string command;
             while (!phone.HasQuit)
             {
