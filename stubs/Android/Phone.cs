@@ -59,7 +59,7 @@ namespace Android.App
             string[] words = command.Trim().Split(' ', 3);
             int.TryParse(words.ElementAtOrDefault(1), out int number);
             object control = number >= 1 && number <= controls.Count ? controls[number - 1] : null;
-            var tabs = Front() == null ? new List<Page>() : ((IElementController)Front()).LogicalChildren.OfType<Page>().ToList();
+            var tabs = Pages(Front()).ToList();
             switch (words[0])
             {
                 case "tap" when control is Button button:
@@ -243,8 +243,16 @@ namespace Android.App
             if (page == null)
                 return;
             page.IsPlatformEnabled = true;
-            foreach (Page child in ((IElementController)page).LogicalChildren.OfType<Page>())
+            foreach (Page child in Pages(page))
                 Enable(child);
+        }
+
+        /// <summary>
+        /// The pages a page holds: the tabs of a tabbed or carousel page.
+        /// </summary>
+        static IEnumerable<Page> Pages(Page page)
+        {
+            return page == null ? Enumerable.Empty<Page>() : ((IElementController)page).LogicalChildren.OfType<Page>();
         }
 
         Page Front()
@@ -272,8 +280,7 @@ namespace Android.App
                 screen.AppendLine("== " + page.Title + " ==");
             if (page is IPageContainer<Page> tabbed)
             {
-                var tabs = ((IElementController)page).LogicalChildren.OfType<Page>()
-                    .Select((tab, i) => "tab " + (i + 1) + ": " + (tab.Title ?? "page") + (tab == tabbed.CurrentPage ? " (shown)" : ""));
+                var tabs = Pages(page).Select((tab, i) => "tab " + (i + 1) + ": " + (tab.Title ?? "page") + (tab == tabbed.CurrentPage ? " (shown)" : ""));
                 screen.AppendLine(string.Join(" | ", tabs));
                 page = tabbed.CurrentPage;
             }
