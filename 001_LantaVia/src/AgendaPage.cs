@@ -21,7 +21,8 @@ namespace LantaVia
 			Sessions = new ObservableCollection<Session> ();
 
 			ListView list = new ListView ();
-			List<Session> sessions = SessionDataProvider.GetMyAgenda ();
+			// An agenda that fails to load shows as empty.
+			List<Session> sessions = SessionDataProvider.GetMyAgenda () ?? new List<Session> ();
 			// Sorting by begins before grouping keeps each Agenda group in start order, and groups
 			// appear in the order of their earliest session.
 			IEnumerable<Grouping<string, Session>> sessionsGrouped = 

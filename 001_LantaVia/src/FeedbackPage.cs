@@ -12,8 +12,8 @@ namespace LantaVia
     public class FeedbackPage : ContentPage
     {
         /// <summary>
-        /// Starts checked, so the first checkbox drawn shows the checked icon; it is never read
-        /// when the feedback is built.
+        /// Starts checked, so the first checkbox drawn shows the checked icon; the feedback sends
+        /// it as ToContact.
         /// </summary>
         bool _isChecked = true;
         StackLayout buttonLayout;
@@ -83,8 +83,7 @@ namespace LantaVia
                 TextColor = Color.White,
                 Text = "By filling in the feeback form I agree to be contacted by Microsoft and their affiliated partners on pertinient security, product, services and event information vial E-mail/ Mobile/ Postal Address."
             };
-            // Built with the consent checkbox and text but never added to the returned layout, so
-            // it does not appear on the page.
+            // The consent checkbox and its text, shown above the Submit button.
             StackLayout CheckLayout = new StackLayout()
             {
                 BackgroundColor = Color.Transparent,
@@ -111,7 +110,7 @@ namespace LantaVia
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Orientation = StackOrientation.Vertical,
                 Padding = new Thickness(0, 10, 0, 0),
-                Children = { TitleLabel, sessioncontentLayout, sessionpresenterLayout, sessionqualityLayout, commentLayout, button }
+                Children = { TitleLabel, sessioncontentLayout, sessionpresenterLayout, sessionqualityLayout, commentLayout, CheckLayout, button }
             };
             return ListOptions;
         }
@@ -245,7 +244,7 @@ namespace LantaVia
                 {
                     // Device info comes back as a list whose first entry is the device id and
                     // whose second is a numeric platform id; Int32.Parse throws if that entry is
-                    // not an integer, and the catch below then drops the whole submit.
+                    // not an integer, and the catch below then reports that the submit failed.
                     var sqlite = DependencyService.Get<ISQLite>();
                     var fieldvalues = sqlite.GetDeviceInfo();
 
@@ -256,17 +255,17 @@ namespace LantaVia
                     item.SessionRating = CalculateRating(pickerSessionContent.SelectedIndex);
                     item.SpeakerRating = CalculateRating(pickerSessionPresenter.SelectedIndex);
                     item.TextFeedback = InputComments.Text;
-                    // Always true, whatever the checkbox shows.
-                    item.ToContact = true;
+                    item.ToContact = _isChecked;
                     item.UUID = userId;
                     item.OverallRating = CalculateRating(pickerSessionQuality.SelectedIndex);
                     //Post to Azure
-                    App.AzureProvider.PostFeedback(item, _objSession);
+                    // A failed post goes to the catch, and the session stays unrated.
+                    await App.AzureProvider.PostFeedback(item, _objSession);
                     var session = _objSession.id;
                     Data.SessionDataProvider.SaveFeedbackSessions(session.ToString());
                     // Not awaited, so navigation starts while the alert is still showing.
                     DisplayAlert("Success", "Thank you for your feedback!", "Ok");
-                    await Navigation.PushAsync(new HomePage());
+                    await Navigation.PopToRootAsync();
                 }
                 else
                 {
@@ -275,7 +274,7 @@ namespace LantaVia
             }
             catch (Exception)
             {
-
+                DisplayAlert("Failure", "Unable to submit your feedback", "Ok");
             }
         }
 

@@ -223,8 +223,8 @@ namespace LantaVia
                 var news = await App.AzureProvider.GetNewsFeed();
                 var test = news;
                 // Newest first. CreatedDt is parsed with Convert.ToDateTime, which uses the
-                // current culture; a value that cannot be parsed throws, and the spinner then
-                // stays up because the catch does not restore the panel.
+                // current culture; a value that cannot be parsed throws, and the catch then
+                // reports it.
                 var items = test.OrderByDescending(y => Convert.ToDateTime(y.CreatedDt)).ToList();
                 
                 NewsListView.ItemsSource = items;
@@ -234,6 +234,10 @@ namespace LantaVia
             catch (Exception ex)
             {
                 var s = ex.Message;
+                // The news panel, left empty, replaces the spinner.
+                DisplayAlert("Error", "Unable to load news.", "OK");
+                layoutContent.Children.Clear();
+                layoutContent.Children.Add(parent);
             }
            
        }
@@ -445,8 +449,11 @@ namespace LantaVia
             }
             catch (Exception ex)
             {
-                // The alert is raised on this page; the spinner stays in place.
+                // The alert is raised on this page, and the tweets panel, left empty, replaces the
+                // spinner.
                 DisplayAlert("Error", "Unable to load twitter.", "OK");
+                layoutContent.Children.Clear();
+                layoutContent.Children.Add(parent);
 
             }
             // Sits after the catch, so it resets on both success and failure; the early return

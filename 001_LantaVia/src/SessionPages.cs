@@ -17,8 +17,9 @@ namespace LantaVia
             {
                 var sessionData = (Session)objSession;
                 Children.Add(new SessionDetailPage(sessionData));
-                // Only the first speaker gets a page; a non-null but empty list would throw here.
-                if (sessionData.speakers != null)
+                // Only the first speaker gets a page; a session with no speakers, such as a break,
+                // has none.
+                if (sessionData.speakers != null && sessionData.speakers.Count > 0)
                 {
                     Children.Add(new KeynoteSpeakerPage(sessionData.speakers[0]));
                 }
@@ -49,8 +50,8 @@ namespace LantaVia
     public class SpeakerDetailWrapper : CarouselPage
     {
         /// <summary>
-        /// With more than one session the speaker gets a session list page, otherwise that single
-        /// session's details; no sessions at all would throw at index 0.
+        /// With more than one session the speaker gets a session list page, with one that single
+        /// session's details, and with none only the bio.
         /// </summary>
         public SpeakerDetailWrapper(Object objSpeaker)
         {
@@ -61,7 +62,7 @@ namespace LantaVia
                 {
                     Children.Add(new SpeakerSessions(speakerSessions));
                 }
-                else
+                else if (speakerSessions.Count == 1)
                 {
                     Children.Add(new SessionDetailPage(speakerSessions[0]));
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -24,8 +25,8 @@ namespace LantaVia.Droid
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            // Any exception from these steps is caught and dropped, so later steps are skipped
-            // without notice.
+            // Any exception from these steps is caught and written to debug output, and the
+            // later steps are skipped.
             try
             {
                 // Forms.Init must run before any Xamarin.Forms page is built or shown, and
@@ -42,16 +43,24 @@ namespace LantaVia.Droid
                 this.SetPage(App.GetMainPage());
 
 
-                //Required Check for GCM. This will prompt the user about the app being installed
-                //if it detection there is neccesairy hardware and Manifest configure correctly
-                GcmClient.CheckDevice(this);
+                // A device without push services still saves its device id below.
+                try
+                {
+                    //Required Check for GCM. This will prompt the user about the app being installed
+                    //if it detection there is neccesairy hardware and Manifest configure correctly
+                    GcmClient.CheckDevice(this);
 
-                //Ensure that the Application.apk application manifest is configured correctly
-                GcmClient.CheckManifest(this);
+                    //Ensure that the Application.apk application manifest is configured correctly
+                    GcmClient.CheckManifest(this);
 
-                // Fetch a registration id and do whatever is nessecairy to register the app instance 
-                // with the GCM service. Sender Id is being pulled from gcm sender const file 
-                GcmClient.Register(this, PushHandlerBroadcastReceiver.SENDER_IDS);
+                    // Fetch a registration id and do whatever is nessecairy to register the app instance 
+                    // with the GCM service. Sender Id is being pulled from gcm sender const file 
+                    GcmClient.Register(this, PushHandlerBroadcastReceiver.SENDER_IDS);
+                }
+                catch (Exception e)
+                {
+                    Debug.WriteLine("@@@@@@ ERROR Registering for push : " + e.ToString());
+                }
 
                 TelephonyManager phonyManager = (TelephonyManager)GetSystemService(TelephonyService);
                 string imei = phonyManager.DeviceId;
@@ -66,7 +75,7 @@ namespace LantaVia.Droid
             }
             catch (Exception e)
             {
-
+                Debug.WriteLine("@@@@@@ ERROR Starting the app : " + e.ToString());
             }
 
         }

@@ -57,6 +57,10 @@ namespace LantaVia.Tests
 
             app.Tap("Ops Panel");
             Assert.Contains("Ops Panel: Running Services", app.Screen);
+            app.Run("back");
+            app.Tap("Coffee Break");
+            AssertInOrder(app.Screen, "tab 1: sessions (shown)", "Coffee Break", "Foyer");
+            Assert.DoesNotContain("tab 2", app.Screen);
         }
 
         [Fact]
@@ -72,6 +76,9 @@ namespace LantaVia.Tests
             Assert.Contains("Morning Keynote: The Year Ahead", app.Screen);
         }
 
+        /// <summary>
+        /// The catalogue also holds a session with an empty speaker list.
+        /// </summary>
         [Fact]
         public void J06_BySpeakerListsEachSpeakerOnceAndOpensTheirSessions()
         {
@@ -161,11 +168,13 @@ namespace LantaVia.Tests
             app.Run("pick 2 2");
             app.Run("pick 3 4");
             app.Type("Any Suggestion", "More demos please");
+            app.Tap("btnCheck.png");
+            Assert.Contains("btnUncheck.png", app.Screen);
             app.Tap("Submit");
 
             AssertInOrder(app.Screen, "alert: Success: Thank you for your feedback! [Ok]", "== VelleLio India 2014 ==");
             Assert.Contains("\"SessionId\":\"2\",\"DeviceId\":\"000000000000000\",\"PlatformId\":2,\"SessionRating\":4,\"SpeakerRating\":3,\"OverallRating\":1,"
-                + "\"TextFeedback\":\"More demos please\",\"ToContact\":true,\"UUID\":2001", Table("Feedback"));
+                + "\"TextFeedback\":\"More demos please\",\"ToContact\":false,\"UUID\":2001", Table("Feedback"));
         }
 
         [Fact]

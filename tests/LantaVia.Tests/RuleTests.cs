@@ -62,17 +62,25 @@ namespace LantaVia.Tests
             AssertInOrder(restarted.Screen, "* Quality of Session Content", "Submit");
         }
 
+        /// <summary>
+        /// A session that has left the catalogue by the restart is no longer listed.
+        /// </summary>
         [Fact]
-        public void TheAgendaIsKeptAcrossARestart()
+        public async Task TheAgendaIsKeptAcrossARestart()
         {
             var app = Start();
             OpenSession(app, "Testing Mobile Apps");
             app.Tap("btnUnlike.png");
+            app.Run("back");
+            app.Tap("Ops Panel");
+            app.Tap("btnUnlike.png");
 
+            await ServeCatalogueWithout("Ops Panel");
             var restarted = Restart(app);
             restarted.Tap("My Agenda");
 
             AssertInOrder(restarted.Screen, "Wednesday 05-11-2014", "Testing Mobile Apps");
+            Assert.DoesNotContain("Ops Panel", restarted.Screen);
             restarted.Tap("Testing Mobile Apps");
             Assert.Contains("btnLiked.png", restarted.Screen);
         }
@@ -91,7 +99,7 @@ namespace LantaVia.Tests
         }
 
         /// <summary>
-        /// The services go down after the start: feedback and tweets say so.
+        /// The services go down after the start: feedback, tweets and news say so.
         /// </summary>
         [Fact]
         public async Task WithoutNetworkFeedbackAndTweetsGiveAnAlert()
@@ -106,7 +114,11 @@ namespace LantaVia.Tests
             app.Run("back");
             app.Run("back");
             app.Tap("imgInactiveTwitter.png");
-            AssertInOrder(app.Screen, "alert: Error: Unable to load twitter. [OK]", "(loading)");
+            Assert.Contains("alert: Error: Unable to load twitter. [OK]", app.Screen);
+            Assert.DoesNotContain("(loading)", app.Screen);
+            app.Tap("imgInactiveNews.png");
+            Assert.Contains("alert: Error: Unable to load news. [OK]", app.Screen);
+            Assert.DoesNotContain("(loading)", app.Screen);
         }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using LantaVia.Server;
@@ -134,6 +135,19 @@ namespace LantaVia.Tests
             app.Dispose();
             apps.Remove(app);
             return Start();
+        }
+
+        /// <summary>
+        /// Serves the tests' data again, on a new address, with the session gone from the catalogue.
+        /// </summary>
+        protected async Task ServeCatalogueWithout(string shortTitle)
+        {
+            string data = Directory.CreateDirectory(Path.Combine(home, "services")).FullName;
+            var catalogue = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "sessiondetails.txt"))).AsArray();
+            catalogue.Remove(catalogue.First(session => (string)session["shortTitle"] == shortTitle));
+            File.WriteAllText(Path.Combine(data, "sessiondetails.txt"), catalogue.ToJsonString());
+            await Services.DisposeAsync();
+            Services = await StubServer.Start(data, 0);
         }
 
         protected string Table(string name)

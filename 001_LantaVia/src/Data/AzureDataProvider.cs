@@ -57,15 +57,20 @@ namespace LantaVia.Data
 			}
 		}
 
-		public async void PostFeedback (Feedback feedback, Session sessionInfo)
+		/// <summary>
+		/// Errors are written to debug output and then thrown on to the caller.
+		/// </summary>
+		public async Task PostFeedback (Feedback feedback, Session sessionInfo)
 		{
 			try {
 				var feedbackTable = client.GetTable<Feedback> ();
 				await feedbackTable.InsertAsync (feedback);
 			} catch (AggregateException aggregateException) {
 				Debug.WriteLine ("@@@@@@ ERROR Inserting Registation  : " + aggregateException.InnerException.ToString ());
+				throw;
 			} catch (Exception exception) {
 				Debug.WriteLine ("@@@@@@ ERROR Inserting Registation : " + exception.ToString ());
+				throw;
 			}
 		}
 

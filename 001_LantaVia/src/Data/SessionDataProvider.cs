@@ -37,8 +37,10 @@ namespace LantaVia.Data
         {
             // Creating the table first lets the lookups below run on a fresh database.
             App.Database.CreateTables<MyAgenda>();// To create table
+            // The stored agenda is loaded first, so a change made before My Agenda is opened keeps
+            // the sessions saved earlier.
             if (myAgenda == null)  
-                myAgenda = new List<Session>();
+                GetMyAgenda();
             if (operation == (int)Session.AgendaOperationEnum.ADD)
             {
                 // A session already stored in the agenda is not added twice.
@@ -79,10 +81,11 @@ namespace LantaVia.Data
                 if (App.Database.GetItem<MyAgenda>() != null)
                 {
                     var agenda = App.Database.GetItems<MyAgenda>();
+                    // A stored id that is no longer in the catalogue adds nothing.
                     foreach (var x in agenda)
                     {
                         if (x.SessionId != null)
-                            myAgenda.Add(_sessions.Where(i => i.id.ToString() == x.SessionId).FirstOrDefault());
+                            myAgenda.AddRange(_sessions.Where(i => i.id.ToString() == x.SessionId).Take(1));
                     }
                 }
                 return myAgenda;
@@ -101,7 +104,7 @@ namespace LantaVia.Data
         {
             App.Database.CreateTables<SessionFeedback>();// To create table
             if (sessionfeedback == null)
-                sessionfeedback = new List<Session>();
+                GetSessionFeedback();
             if (App.Database.GetSessionFeedback<SessionFeedback>(_sessionId) != null && App.Database.GetSessionFeedback<SessionFeedback>(_sessionId).Count > 0)
                 return;
             App.Database.SaveItem<SessionFeedback>(new SessionFeedback() { SessionId = _sessionId });
@@ -132,7 +135,7 @@ namespace LantaVia.Data
                     foreach (var x in agenda)
                     {
                         if (x.SessionId != null)
-                            sessionfeedback.Add(_sessions.Where(i => i.id.ToString() == x.SessionId).FirstOrDefault());
+                            sessionfeedback.AddRange(_sessions.Where(i => i.id.ToString() == x.SessionId).Take(1));
                     }
                 }
                 return sessionfeedback;
@@ -159,7 +162,7 @@ namespace LantaVia.Data
 
                 foreach (Session x in sessions)
                 {
-                    if (x.speakers != null)
+                    if (x.speakers != null && x.speakers.Count > 0)
                         speakers.Add(x.speakers[0]);
                 }
                 speakerList = speakers.GroupBy(x => x.id).Select(g => g.First()).OrderBy(y => y.name).ToList();

@@ -117,7 +117,7 @@ namespace LantaVia.Views
 								Registration registration = new Registration ();
 								string[] DeviceInfo = DependencyService.Get<ISQLite> ().GetDeviceInfo ();
 								// int.Parse throws on a non-numeric registration ID; the catch
-								// below swallows it, so the user sees no message.
+								// below then tells the user.
 								registration.uuid = int.Parse (InputRegistrationID.Text);
 								// DeviceInfo must hold the device id at index 0 and a numeric
 								// platform id at index 1, or the parse or index throws.
@@ -136,6 +136,7 @@ namespace LantaVia.Views
 			}
 
 			catch (Exception) {
+				DisplayAlert ("Alert", "Unable to login", "close");
 			}
            
 

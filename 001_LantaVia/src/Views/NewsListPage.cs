@@ -13,9 +13,6 @@ namespace LantaVia.Views
             Title = "News";
             CreateNewsListView();
 
-            // Blocks the constructor on the network call via Result; a failure here surfaces as an
-            // AggregateException out of the constructor.
-            news = App.AzureProvider.GetNewsFeed().Result;
             Content = newsList;
 
         }
@@ -38,12 +35,12 @@ namespace LantaVia.Views
 
         }
 
-        protected override void OnAppearing()
+        protected override async void OnAppearing()
         {
             base.OnAppearing();
 
-            // The list is only filled on appearing, so it shows the news fetched in the
-            // constructor.
+            // The news is fetched when the page appears, without blocking the UI thread.
+            news = await App.AzureProvider.GetNewsFeed();
             newsList.ItemsSource = news;
         }
     }
