@@ -102,7 +102,7 @@ namespace LantaVia.Tests
         /// The services go down after the start: feedback, tweets and news say so.
         /// </summary>
         [Fact]
-        public async Task WithoutNetworkFeedbackAndTweetsGiveAnAlert()
+        public async Task WithoutNetworkFeedbackTweetsAndNewsGiveAnAlert()
         {
             var app = Start();
             OpenSession(app, "Cloud Storage");
