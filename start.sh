@@ -10,4 +10,4 @@ trap 'kill $server' EXIT
 read -r serving <&3
 # The phone's own home: the app keeps its database in its personal folder there.
 mkdir -p .phone
-LANTAVIA_SERVER="http://127.0.0.1:$port/" HOME="$PWD/.phone" dotnet 002_LantaViaDroid/bin/Debug/net10.0/LantaVia.Droid.dll
+LANTAVIA_SERVER="http://127.0.0.1:$port/" HOME="$PWD/.phone" dotnet LantaVia.Droid/bin/Debug/net10.0/LantaVia.Droid.dll
