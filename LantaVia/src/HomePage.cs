@@ -106,12 +106,12 @@ namespace LantaVia
                 WidthRequest = widthReq
             };
             btnSession.Clicked += btnSession_Clicked;
-            iiImageButton btnSettings = new iiImageButton()
+            iiImageButton btnTweets = new iiImageButton()
             {
                 IconFileName = "imgInactiveTwitter.png",
                 WidthRequest = widthReq
             };
-            btnSettings.Clicked += btnTweets_Clicked;
+            btnTweets.Clicked += btnTweets_Clicked;
             iiImageButton btnResource = new iiImageButton()
             {
                 IconFileName = "imgInactiveResource.png",
@@ -130,7 +130,7 @@ namespace LantaVia
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 Orientation = StackOrientation.Horizontal,                
                 HeightRequest = 60,
-                Children = { btnSession,  btnSettings, btnResource, btnNews }
+                Children = { btnSession,  btnTweets, btnResource, btnNews }
             };
             return NavContent;
         }
@@ -221,19 +221,17 @@ namespace LantaVia
                 parent = NewsLayout();
                 NewsListView.BackgroundColor = Color.Transparent;
                 var news = await App.AzureProvider.GetNewsFeed();
-                var test = news;
                 // Newest first. CreatedDt is parsed with Convert.ToDateTime, which uses the
                 // current culture; a value that cannot be parsed throws, and the catch then
                 // reports it.
-                var items = test.OrderByDescending(y => Convert.ToDateTime(y.CreatedDt)).ToList();
+                var items = news.OrderByDescending(y => Convert.ToDateTime(y.CreatedDt)).ToList();
                 
                 NewsListView.ItemsSource = items;
                 layoutContent.Children.Clear();
                 layoutContent.Children.Add(parent);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var s = ex.Message;
                 // The news panel, left empty, replaces the spinner.
                 DisplayAlert("Error", "Unable to load news.", "OK");
                 layoutContent.Children.Clear();
