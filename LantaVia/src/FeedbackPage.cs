@@ -91,9 +91,9 @@ namespace LantaVia
                 Children = { buttonLayout, FeedbackLabel },
                 Padding = new Thickness(0, 10, 0, 20)
             };
-            var sessioncontentLayout = Layout1("* Quality of Session Content");
-            var sessionpresenterLayout = Layout2("* Quality of Session Delivery");
-            var sessionqualityLayout = Layout3("* Overall Session Quality");
+            var sessioncontentLayout = ContentPickerLayout("* Quality of Session Content");
+            var sessionpresenterLayout = PresenterPickerLayout("* Quality of Session Delivery");
+            var sessionqualityLayout = QualityPickerLayout("* Overall Session Quality");
             var commentLayout = CommentLayout();
             Button button = new Button()
             {
@@ -117,11 +117,11 @@ namespace LantaVia
 
 
         /// <summary>
-        /// Layout1, Layout2 and Layout3 differ only in which picker field they assign; each must
-        /// run exactly once, since a second call would replace the field and leave Submit reading
-        /// the new picker.
+        /// ContentPickerLayout, PresenterPickerLayout and QualityPickerLayout differ only in which
+        /// picker field they assign; each must run exactly once, since a second call would replace
+        /// the field and leave Submit reading the new picker.
         /// </summary>
-        StackLayout Layout1(string Title)
+        StackLayout ContentPickerLayout(string Title)
         {
             Label labelSessionContent = new Label() { Text = Title, HorizontalOptions = LayoutOptions.FillAndExpand, TextColor = Color.White, Font = Font.SystemFontOfSize(14) };
 
@@ -149,7 +149,7 @@ namespace LantaVia
         }
         
         
-        StackLayout Layout2(string Title)
+        StackLayout PresenterPickerLayout(string Title)
         {
             Label labelSessionDelivery = new Label() { Text = Title, HorizontalOptions = LayoutOptions.FillAndExpand, TextColor = Color.White, Font = Font.SystemFontOfSize(14) };
 
@@ -177,7 +177,7 @@ namespace LantaVia
         }
 
 
-        StackLayout Layout3(string Title)
+        StackLayout QualityPickerLayout(string Title)
         {
             Label labelSessionQuality = new Label() {Text = Title, HorizontalOptions = LayoutOptions.FillAndExpand, TextColor = Color.White, Font = Font.SystemFontOfSize(14) };
 
@@ -261,8 +261,7 @@ namespace LantaVia
                     //Post to Azure
                     // A failed post goes to the catch, and the session stays unrated.
                     await App.AzureProvider.PostFeedback(item, _objSession);
-                    var session = _objSession.id;
-                    Data.SessionDataProvider.SaveFeedbackSessions(session.ToString());
+                    Data.SessionDataProvider.SaveFeedbackSessions(_objSession.id.ToString());
                     // Not awaited, so navigation starts while the alert is still showing.
                     DisplayAlert("Success", "Thank you for your feedback!", "Ok");
                     await Navigation.PopToRootAsync();
