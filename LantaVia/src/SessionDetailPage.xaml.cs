@@ -34,11 +34,11 @@ namespace LantaVia
 				Orientation = ScrollOrientation.Vertical
 			};
 
-			var mianStackLayout = new StackLayout{
+			var mainStackLayout = new StackLayout{
 				Orientation = StackOrientation.Vertical
 			};
-			mianStackLayout.Children.Add (mainLayout);
-			scrollView.Content = mianStackLayout;
+			mainStackLayout.Children.Add (mainLayout);
+			scrollView.Content = mainStackLayout;
 
 			this.Content = scrollView;
 		}
@@ -235,20 +235,18 @@ namespace LantaVia
 
             var checkedItem = SessionDataProvider.GetMyAgenda().Where(x => x.id == sessionData.id).FirstOrDefault();
 
-            // Already in the agenda, so the session is removed; flag 1 is used for removal and 0
-            // for adding.
+            // Already in the agenda, so the session is removed.
             if (checkedItem != null)
             {
                 // update in upload table
                 sessionData.IsAgenda = false;
-                var agendaID = checkedItem.id;
-                SessionDataProvider.UpdateMyAgenda(agendaID.ToString(), 1);
+                SessionDataProvider.UpdateMyAgenda(checkedItem.id.ToString(), (int)Session.AgendaOperationEnum.REMOVE);
             }
             else
             {
                 // Not Checked
                 sessionData.IsAgenda = true;
-                SessionDataProvider.UpdateMyAgenda(sessionData.id.ToString(), 0);
+                SessionDataProvider.UpdateMyAgenda(sessionData.id.ToString(), (int)Session.AgendaOperationEnum.ADD);
             }
             // CreateButton rereads the agenda, so the icon follows the stored state rather than
             // img.
