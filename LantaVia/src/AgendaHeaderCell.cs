@@ -16,7 +16,7 @@ namespace LantaVia
                 WidthRequest = 45,
                 HeightRequest=45
             };
-            var firstNameLbl = new Label
+            var keyLbl = new Label
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Font = Font.SystemFontOfSize(14),
@@ -24,13 +24,13 @@ namespace LantaVia
             };
 
             // Shows the group's Key, so the binding context must be a Grouping.
-            firstNameLbl.SetBinding(Label.TextProperty, "Key");
+            keyLbl.SetBinding(Label.TextProperty, "Key");
 
-            var firstNameCell = new StackLayout
+            var keyCell = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 BackgroundColor = Color.Transparent,
-                Children = { firstNameLbl },
+                Children = { keyLbl },
                 Padding = new Thickness(0, 9, 0, 0)
             };
 
@@ -43,7 +43,7 @@ namespace LantaVia
                 Padding = new Thickness(0),
                 BackgroundColor = Color.FromHex("#006bbc"),
                 Children = {agenda,
-                    firstNameCell }
+                    keyCell }
             };
 
             var layout = new StackLayout

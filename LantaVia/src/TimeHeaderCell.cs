@@ -17,7 +17,7 @@ namespace LantaVia
                 WidthRequest = 40,
                 HeightRequest=40
             };
-            var firstNameLbl = new Label
+            var keyLbl = new Label
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Font = Font.SystemFontOfSize(14),
@@ -25,14 +25,14 @@ namespace LantaVia
             };
 
             // The header text comes from Grouping.Key, so the binding context must be a Grouping.
-            firstNameLbl.SetBinding(Label.TextProperty, "Key");
+            keyLbl.SetBinding(Label.TextProperty, "Key");
 
             // The 10-unit top padding moves the text down so it sits level with the 40-unit icons.
-            var firstNameCell = new StackLayout
+            var keyCell = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 BackgroundColor = Color.Transparent,
-                Children = { firstNameLbl },
+                Children = { keyLbl },
                 Padding = new Thickness(0, 10, 0, 0)
             };
 
@@ -52,7 +52,7 @@ namespace LantaVia
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(0),
                 BackgroundColor = Color.FromHex("#006bbc"),
-                Children = { innerCalender, firstNameCell, ObteBexImg }
+                Children = { innerCalender, keyCell, ObteBexImg }
             };
 
             var layout = new StackLayout

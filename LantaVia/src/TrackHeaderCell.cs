@@ -17,7 +17,7 @@ namespace LantaVia
                 HeightRequest=40
             };
             
-            var firstNameLbl = new Label
+            var keyLbl = new Label
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Font = Font.SystemFontOfSize(14),
@@ -25,13 +25,13 @@ namespace LantaVia
             };
 
             // Binds to Grouping.Key, so it shows the group's key as header text.
-            firstNameLbl.SetBinding(Label.TextProperty, "Key");
+            keyLbl.SetBinding(Label.TextProperty, "Key");
 
-            var firstNameCell = new StackLayout
+            var keyCell = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 BackgroundColor = Color.Transparent,
-                Children = { firstNameLbl },
+                Children = { keyLbl },
                 Padding = new Thickness(0, 9, 0, 0)
             };
 
@@ -43,7 +43,7 @@ namespace LantaVia
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(0),
                 BackgroundColor = Color.FromHex("#006bbc"),
-                Children = { trackImg, firstNameCell }
+                Children = { trackImg, keyCell }
             };
 
             var layout = new StackLayout

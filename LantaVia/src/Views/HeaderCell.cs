@@ -16,7 +16,7 @@ namespace LantaVia.Views
                 WidthRequest=35,
                 HeightRequest=35
             };
-            var firstNameLbl = new Label
+            var keyLbl = new Label
             {
                 Font = Font.SystemFontOfSize(14),
                 TextColor = Color.White,
@@ -24,7 +24,7 @@ namespace LantaVia.Views
             };
             // "Key" binds to Grouping.Key, so this cell only works with Grouping items as its
             // binding context.
-            firstNameLbl.SetBinding(Label.TextProperty, "Key");
+            keyLbl.SetBinding(Label.TextProperty, "Key");
 
             // This label is never bound or given text, so it only takes up space in the row.
             var ObteBexlbl = new Label
@@ -34,18 +34,18 @@ namespace LantaVia.Views
                 TextColor = Color.White,
             };
 
-            var firstNameCell = new StackLayout
+            var ObteBexCell = new StackLayout
             {
                 BackgroundColor = Color.Transparent,
                 Children = { ObteBexlbl },
                 Padding = new Thickness(0, 10, 0, 0)
             };
 
-            var firstNameFirstLetterCell = new StackLayout
+            var keyCell = new StackLayout
             {
                 HorizontalOptions=LayoutOptions.FillAndExpand,
                 BackgroundColor=Color.Transparent,
-                Children={firstNameLbl},
+                Children={keyLbl},
                 Padding=new Thickness(0,10,0,0)
             };
 
@@ -66,7 +66,7 @@ namespace LantaVia.Views
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(0),
                 BackgroundColor = Color.FromHex("#006bbc"),
-                Children = { innerCalender,firstNameFirstLetterCell, firstNameCell,ObteBexImg }
+                Children = { innerCalender,keyCell, ObteBexCell,ObteBexImg }
             };
 
             // Padding leaves 15 units above the blue bar, which HeightRequest 55 contains.
