@@ -58,7 +58,7 @@ namespace LantaVia
 
 		async void NavigateTo(Session obj)
 		{
-			await Navigation.PushAsync(new SessionDetailPage((Session)obj));
+			await Navigation.PushAsync(new SessionDetailPage(obj));
 		}
 
 		protected override void OnAppearing ()

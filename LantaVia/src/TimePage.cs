@@ -55,7 +55,7 @@ namespace LantaVia
 				var session = args.Item as Session;
 				if (session == null)
 					return;
-				Navigation.PushAsync (new SessionDetailWrapper((Session)session,isSession:true));
+				Navigation.PushAsync (new SessionDetailWrapper(session,isSession:true));
 				// Cleared after the push so the tapped row loses its highlight and a repeat tap
 				// still works.
 				list.SelectedItem = null;

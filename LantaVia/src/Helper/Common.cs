@@ -22,7 +22,7 @@ namespace LantaVia.Helper
             try
             {
                 var httpClient = new HttpClient();
-                string response = httpClient.GetStringAsync(NetworkProbeUrl).Result.ToString();
+                httpClient.GetStringAsync(NetworkProbeUrl).Wait();
                 return true;
             }
             catch (Exception ex)

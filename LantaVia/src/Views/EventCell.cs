@@ -11,8 +11,7 @@ public class EventCell : ViewCell
 	{
 		// Any exception while building the layout is swallowed, leaving the cell without a View.
 		try{
-            var formatting = EventLayout();
-            View = formatting;
+            View = EventLayout();
         }
         catch(Exception)
         {

@@ -66,7 +66,7 @@ namespace LantaVia.Views
 
 		async void NavigateTo(Speaker obj)
 		{
-			 await Navigation.PushAsync(new SpeakerDetailWrapper ((Speaker)obj));
+			 await Navigation.PushAsync(new SpeakerDetailWrapper (obj));
 		}
 		protected override void OnAppearing ()
 		{
