@@ -45,11 +45,11 @@ namespace LantaVia.Data
 		/// <summary>
 		/// Callers cannot await this, and insert errors go only to debug output.
 		/// </summary>
-		public async void RegisterDevice (Registration registeration)
+		public async void RegisterDevice (Registration registration)
 		{
 			try {
 				var registrationTable = client.GetTable<Registration> ();
-				await registrationTable.InsertAsync (registeration);
+				await registrationTable.InsertAsync (registration);
 			} catch (AggregateException aggregateException) {
 				Debug.WriteLine ("@@@@@@ ERROR Inserting Registation  : " + aggregateException.InnerException.ToString ());
 			} catch (Exception exception) {
@@ -118,24 +118,23 @@ namespace LantaVia.Data
 			try {
 				App.Database.CreateTables<UserLogin>();
 				if (App.Database.GetItem<UserLogin> () == null) {
-					var userTable = client.GetTable<User>();
 					var httpClient = new System.Net.Http.HttpClient();
 					// Escaping keeps characters such as & or spaces in the registration number
 					// from changing the query.
 					var response = httpClient.GetStringAsync(string.Format(Common.RegistrationUrl, Uri.EscapeDataString(userCode)));
 					// Result blocks until the download ends, and a failed request surfaces as an
 					// AggregateException, which is caught below.
-					var items = Newtonsoft.Json.JsonConvert.DeserializeObject<User>(response.Result);
-					if(items.Status == true)
+					var user = Newtonsoft.Json.JsonConvert.DeserializeObject<User>(response.Result);
+					if(user.Status == true)
 					{
-						if(items.RegistrationDetails != null)
+						if(user.RegistrationDetails != null)
 						{
 						// The == comparison is ordinal and case-sensitive. On a mismatch value
 						// stays false and nothing is saved.
-						if(items.RegistrationDetails.EmailId == userEmail)
+						if(user.RegistrationDetails.EmailId == userEmail)
 						{
 							App.Database.CreateTables<UserLogin>();
-							UserLogin userlogin = new UserLogin(){UserID=userCode,UserEmail=items.RegistrationDetails.EmailId};
+							UserLogin userlogin = new UserLogin(){UserID=userCode,UserEmail=user.RegistrationDetails.EmailId};
 							App.Database.SaveItem<UserLogin>(userlogin);
 							value = true;
 						}
