@@ -62,13 +62,13 @@ namespace LantaVia.Droid
                     Debug.WriteLine("@@@@@@ ERROR Registering for push : " + e.ToString());
                 }
 
-                TelephonyManager phonyManager = (TelephonyManager)GetSystemService(TelephonyService);
-                string imei = phonyManager.DeviceId;
+                TelephonyManager telephonyManager = (TelephonyManager)GetSystemService(TelephonyService);
+                string imei = telephonyManager.DeviceId;
 
                 // Both values are written together and saved with a synchronous Commit into the
                 // private "VelleLioApp" preferences file.
-                var preferenceManager = Android.App.Application.Context.GetSharedPreferences("VelleLioApp", FileCreationMode.Private);
-                var editor = preferenceManager.Edit();
+                var preferences = Android.App.Application.Context.GetSharedPreferences("VelleLioApp", FileCreationMode.Private);
+                var editor = preferences.Edit();
                 editor.PutString("deviceID", "2");
                 editor.PutString("udid", imei);
                 editor.Commit();

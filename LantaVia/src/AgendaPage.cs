@@ -45,12 +45,12 @@ namespace LantaVia
 			}
 			list.HasUnevenRows = true;
 
-			var templete = new DataTemplate (typeof(Subcell));
-			templete.SetBinding (TextCell.TextProperty, "shortTitle");
+			var template = new DataTemplate (typeof(Subcell));
+			template.SetBinding (TextCell.TextProperty, "shortTitle");
 
-			templete.SetBinding (TextCell.DetailProperty, "location");
+			template.SetBinding (TextCell.DetailProperty, "location");
 
-			list.ItemTemplate = templete;
+			list.ItemTemplate = template;
 
 			list.ItemTapped += delegate(object sender, ItemTappedEventArgs args) {
 				var sessionInfo = args.Item as Session;

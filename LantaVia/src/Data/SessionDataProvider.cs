@@ -131,8 +131,8 @@ namespace LantaVia.Data
 
                 if (App.Database.GetItem<SessionFeedback>() != null)
                 {
-                    var agenda = App.Database.GetItems<SessionFeedback>();
-                    foreach (var x in agenda)
+                    var feedback = App.Database.GetItems<SessionFeedback>();
+                    foreach (var x in feedback)
                     {
                         if (x.SessionId != null)
                             sessionfeedback.AddRange(_sessions.Where(i => i.id.ToString() == x.SessionId).Take(1));

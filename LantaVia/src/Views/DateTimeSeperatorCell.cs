@@ -95,14 +95,14 @@ namespace LantaVia.Views
             date.SetBinding(Label.TextProperty, "BeginDateString");
             time.SetBinding(Label.TextProperty, "BeginTimeString");
 
-            var lblheadercell2 = new StackLayout
+            var timeLayout = new StackLayout
             {
                 BackgroundColor = Color.Transparent,
                 Children = { time },
                 Padding = new Thickness(0, 10, 0, 0)
             };
 
-            var headerlayout = new StackLayout
+            var dateLayout = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 BackgroundColor = Color.Transparent,
@@ -118,7 +118,7 @@ namespace LantaVia.Views
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(0),
                 BackgroundColor = Color.FromHex("#006bbc"),
-                Children = { calendarIcon, headerlayout, lblheadercell2, DayIcon }
+                Children = { calendarIcon, dateLayout, timeLayout, DayIcon }
             };
             return layout;
         }
@@ -128,7 +128,7 @@ namespace LantaVia.Views
             // Outer height request in device units: one session gets 100, otherwise 75 per
             // session, e.g. 3 sessions give 225. Rows are 65 high, leaving room for the header and
             // padding.
-            int count = itemCount == 1 ? 100 : 75 * itemCount;
+            int height = itemCount == 1 ? 100 : 75 * itemCount;
             subList = new ListView
             {
                 RowHeight = 65,
@@ -153,7 +153,7 @@ namespace LantaVia.Views
                 Padding = new Thickness(20, 20, 20, 0),
                 BackgroundColor = Color.Transparent,
                 Children = { SessionsLayout },
-                HeightRequest = count
+                HeightRequest = height
 
             };
 

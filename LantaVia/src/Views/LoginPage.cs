@@ -23,7 +23,7 @@ namespace LantaVia.Views
 				TextColor = Color.White,
 				Text = "login"
 			};
-			StackLayout strackheaderlayout = new StackLayout{
+			StackLayout stackHeaderLayout = new StackLayout{
 						Orientation = StackOrientation.Vertical,
 						Padding = new Thickness(0,0,0,20),
 						Children = { labelLogo}
@@ -37,7 +37,7 @@ namespace LantaVia.Views
 				{
 					Orientation = StackOrientation.Vertical,	
 					Children = {
-						strackheaderlayout,
+						stackHeaderLayout,
 						maincontainer,
 					}
 				}
@@ -148,8 +148,8 @@ namespace LantaVia.Views
 		/// </summary>
 		async void TakeFeedback(Session objSession)
 		{
-			int isfirsttime = App.AzureProvider.isUserAuthenticated();
-			await   Navigation.PushAsync(new FeedbackPage(objSession,isfirsttime));
+			int userId = App.AzureProvider.isUserAuthenticated();
+			await   Navigation.PushAsync(new FeedbackPage(objSession,userId));
 		}
 		void ButtonScanValidate_Clicked(object sender, EventArgs e)
 		{
