@@ -221,10 +221,9 @@ namespace LantaVia
                 parent = NewsLayout();
                 NewsListView.BackgroundColor = Color.Transparent;
                 var news = await App.AzureProvider.GetNewsFeed();
-                // Newest first. CreatedDt is parsed with Convert.ToDateTime, which uses the
-                // current culture; a value that cannot be parsed throws, and the catch then
+                // Newest first. A failed load gives null, which throws here, and the catch then
                 // reports it.
-                var items = news.OrderByDescending(y => Convert.ToDateTime(y.CreatedDt)).ToList();
+                var items = news.OrderByDescending(y => y.CreatedDt).ToList();
                 
                 NewsListView.ItemsSource = items;
                 layoutContent.Children.Clear();
