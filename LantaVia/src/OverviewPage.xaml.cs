@@ -53,18 +53,18 @@ namespace LantaVia
             };
 
             //Heading #1
-            StackLayout layoutOverviewGrid1 = layoutHeading("Microsoft's premier technology event is here.");
+            StackLayout layoutEventHeading = layoutHeading("Microsoft's premier technology event is here.");
             // Each heading is followed by description blocks; the order in Children below is the
             // reading order.
-            StackLayout layoutOverviewGrid11 = layoutDescription("November 5 & 6 - The Lalit Ashok, Bangalore");
-            StackLayout layoutOverviewGrid2 = layoutDescription("VelleLio India is Microsoft's premier technology conference for Developers, Technology Enthusiasts and IT Professionals providing opportunities to learn, connect and explore. ");
+            StackLayout layoutEventDates = layoutDescription("November 5 & 6 - The Lalit Ashok, Bangalore");
+            StackLayout layoutEventDescription = layoutDescription("VelleLio India is Microsoft's premier technology conference for Developers, Technology Enthusiasts and IT Professionals providing opportunities to learn, connect and explore. ");
 
             //Heading #2
-            StackLayout layoutOverviewGrid3 = layoutHeading("Value of attending VelleLio");
-            StackLayout layoutOverviewGrid4 = layoutDescription("VelleLio India 2014 is your best source for the latest news, trends, resources, and deep technical education to make you an expert in your field and prepare you for tomorrow's innovations.");
+            StackLayout layoutValueHeading = layoutHeading("Value of attending VelleLio");
+            StackLayout layoutValueDescription = layoutDescription("VelleLio India 2014 is your best source for the latest news, trends, resources, and deep technical education to make you an expert in your field and prepare you for tomorrow's innovations.");
 
             //Heading #3
-            StackLayout layoutOverviewGrid5 = layoutHeading("Learn. Connect. Explore.");
+            StackLayout layoutMottoHeading = layoutHeading("Learn. Connect. Explore.");
 
             // Children must be listed here in order; any block created above but left out of this
             // list is not shown.
@@ -74,7 +74,7 @@ namespace LantaVia
                 Orientation = StackOrientation.Vertical,
                 Padding = new Thickness(10, 10, 10, 10),
                 BackgroundColor = Color.Transparent,
-                Children = { layoutOverview, layoutOverviewGrid1, layoutOverviewGrid11, layoutOverviewGrid2, layoutOverviewGrid3, layoutOverviewGrid4, layoutOverviewGrid5 },
+                Children = { layoutOverview, layoutEventHeading, layoutEventDates, layoutEventDescription, layoutValueHeading, layoutValueDescription, layoutMottoHeading },
                 
             };
 
@@ -114,28 +114,28 @@ namespace LantaVia
         /// The negative top padding of -10 pulls the description up under its heading, cancelling
         /// the heading's 10 bottom padding; the 15 bottom padding spaces it from the next block.
         /// </summary>
-        private StackLayout layoutDescription(string HeadingText)
+        private StackLayout layoutDescription(string DescriptionText)
         {
-            Label lblHeading = new Label()
+            Label lblDescription = new Label()
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Font = Font.SystemFontOfSize(12),
                 TextColor = Color.White,
-                Text = HeadingText,
+                Text = DescriptionText,
 
             };
 
-            StackLayout layoutHeading = new StackLayout()
+            StackLayout layoutDescriptionBlock = new StackLayout()
             {
                 BackgroundColor = Color.Transparent,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 Orientation = StackOrientation.Vertical,
-                Children = { lblHeading },
+                Children = { lblDescription },
                 Padding = new Thickness(0, -10, 0, 15),
 
             };
 
-            return layoutHeading;
+            return layoutDescriptionBlock;
         }
     }
 }
